@@ -201,6 +201,8 @@ public class s1_recep : MonoBehaviour {
         //한개의 먼지클릭버튼 멈출때까지 다른 누르지X
         if (!check) {
             check = true;
+            // count is set only for a tap that is taken, so stop() finishes the object that spins.
+            count = num;
             if (num == 1) {
                 GameObject.Find("other1").GetComponent<tk2dButton>().enabled = false;
                 iTween.RotateTo(GameObject.Find("other1"), iTween.Hash("z", -82f, "islocal", true, "time", 0.1f, "easeType", iTween.EaseType.notUsed, "oncomplete", "stop", "oncompletetarget", this.gameObject));
@@ -214,10 +216,6 @@ public class s1_recep : MonoBehaviour {
                 iTween.RotateTo(GameObject.Find("other3"), iTween.Hash("z", 0f, "islocal", true, "time", 0.1f, "easeType", iTween.EaseType.notUsed, "oncomplete", "stop", "oncompletetarget", this.gameObject));
             }
         }
-        // count is set even when check is already true. A tap during another object's 0.1s spin
-        // changes which object stop() finishes, so that object's tap flag is set instead, and the
-        // spinning one stays disabled and never gets its flag.
-        count = num;
         Debug.Log("counter" + count);
     }
 
