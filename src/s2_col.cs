@@ -68,10 +68,8 @@ public class s2_col : MonoBehaviour {
 		
 		// tiles
 			
-		if (gameObject.transform.name=="tile1")
+		if (gameObject.transform.name=="tile1" && other.name=="crack1")
 		{
-			// This block runs on any trigger contact of tile1, not only with crack1. The tile
-			// loses dragging and collision before the crack name is checked.
 			Destroy(gameObject.GetComponent<s2_drag>());
 			Destroy(gameObject.GetComponent<s2_col>());
 			Destroy(gameObject.GetComponent<BoxCollider>());
@@ -97,7 +95,7 @@ public class s2_col : MonoBehaviour {
 			
 		}
 		
-		if (gameObject.transform.name=="tile2")
+		if (gameObject.transform.name=="tile2" && other.name=="crack2")
 		{
 			Destroy(gameObject.GetComponent<s2_drag>());
 			Destroy(gameObject.GetComponent<s2_col>());
@@ -117,7 +115,7 @@ public class s2_col : MonoBehaviour {
 			}
 			
 		}
-		if (gameObject.transform.name=="tile3")
+		if (gameObject.transform.name=="tile3" && other.name=="crack3")
 		{
 			Destroy(gameObject.GetComponent<s2_drag>());
 			Destroy(gameObject.GetComponent<s2_col>());
@@ -139,7 +137,7 @@ public class s2_col : MonoBehaviour {
 			}
 			
 		}
-		if (gameObject.transform.name=="tile4")
+		if (gameObject.transform.name=="tile4" && other.name=="crack4")
 		{
 			Destroy(gameObject.GetComponent<s2_drag>());
 			Destroy(gameObject.GetComponent<s2_col>());
