@@ -16,9 +16,9 @@ public class tk2dButton : MonoBehaviour
 	public string messageName;
 	public object value;
 
-	void OnMouseUp()
+	void Update()
 	{
-		if (enabled && targetObject != null) targetObject.SendMessage(messageName, value);
+		if (Engine.clicked == gameObject && targetObject != null) targetObject.SendMessage(messageName, value);
 	}
 }
 

@@ -32,8 +32,11 @@ namespace UnityEngine
 		internal static int? pendingLevel;
 		static List<(Collider, Collider)> touching = new List<(Collider, Collider)>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-		static GameObject pressed, held;
+		static GameObject pressed, held, tapped;
 		static bool released;
+
+		/// <summary>The object tapped (pressed and released) in this frame, collider or not.</summary>
+		public static GameObject clicked { get; private set; }
 
 		/// <summary>Makes the objects of scene n; the host sets it.</summary>
 		public static Action<int> sceneBuilder;
@@ -47,7 +50,7 @@ namespace UnityEngine
 			invokes.Clear();
 			pendingDestroys.Clear();
 			touching.Clear();
-			pressed = held = null;
+			pressed = held = tapped = clicked = null;
 			released = false;
 			Console.WriteLine("scene " + index);
 			sceneBuilder(index);
@@ -82,6 +85,7 @@ namespace UnityEngine
 
 			if (pressed != null)
 			{
+				tapped = pressed;
 				if (pressed.components.OfType<Collider>().Any(c => c.enabled))
 				{
 					held = pressed;
@@ -96,11 +100,13 @@ namespace UnityEngine
 			if (released)
 			{
 				if (held != null) held.SendMessage("OnMouseUp");
-				held = null;
+				clicked = tapped;
+				held = tapped = null;
 				released = false;
 			}
 
 			foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started && b.enabled)) Call(behaviour, "Update", null);
+			clicked = null;
 
 			double now = Time.time + 1e-6;
 			foreach (Coroutine coroutine in coroutines.Where(c => c.due <= now).ToList())
