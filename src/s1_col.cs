@@ -69,7 +69,7 @@ public class s1_col : MonoBehaviour {
 					// branch stops repeating.
 					Destroy(GameObject.Find("shamp2").GetComponent<BoxCollider>());
 					Destroy(GameObject.Find("shamp2").GetComponent<Rigidbody>());
-					GameObject.Find("voice"+Random.Range(4,6)).GetComponent<AudioSource>();
+					GameObject.Find("voice"+Random.Range(4,6)).GetComponent<AudioSource>().Play();
 				}
 			}
 			else if(other.tag=="try4"){
@@ -82,7 +82,7 @@ public class s1_col : MonoBehaviour {
 						GameObject.Find("Arrow2").GetComponent<tk2dSprite>().color =new Color(1,1,1,0);
 					Destroy(GameObject.Find("shamp4").GetComponent<BoxCollider>());
 					Destroy(GameObject.Find("shamp4").GetComponent<Rigidbody>());
-					GameObject.Find("voice"+Random.Range(4,6)).GetComponent<AudioSource>();
+					GameObject.Find("voice"+Random.Range(4,6)).GetComponent<AudioSource>().Play();
 				}
 			}
 		}
@@ -98,7 +98,7 @@ public class s1_col : MonoBehaviour {
 						GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color =new Color(1,1,1,0);
 					Destroy(GameObject.Find("shamp1").GetComponent<BoxCollider>());
 					Destroy(GameObject.Find("shamp1").GetComponent<Rigidbody>());
-					GameObject.Find("voice"+Random.Range(4,6)).GetComponent<AudioSource>();
+					GameObject.Find("voice"+Random.Range(4,6)).GetComponent<AudioSource>().Play();
 				}
 			}
 			else if(other.tag=="try3"){
@@ -111,7 +111,7 @@ public class s1_col : MonoBehaviour {
 						GameObject.Find("Arrow3").GetComponent<tk2dSprite>().color =new Color(1,1,1,0);
 					Destroy(GameObject.Find("shamp3").GetComponent<BoxCollider>());
 					Destroy(GameObject.Find("shamp3").GetComponent<Rigidbody>());
-					GameObject.Find("voice"+Random.Range(4,6)).GetComponent<AudioSource>();
+					GameObject.Find("voice"+Random.Range(4,6)).GetComponent<AudioSource>().Play();
 				}
 			}
 		}

@@ -183,7 +183,7 @@ public class s2_col : MonoBehaviour {
 					GameManager.Instance.check1=true;
 					GameObject.Find("Arrow3").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 					Destroy(GameObject.Find("stain1").GetComponent<BoxCollider>());	
-					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>();
+					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>().Play();
 				}
 			}
 			if(other.tag=="try2")
@@ -199,7 +199,7 @@ public class s2_col : MonoBehaviour {
 					GameManager.Instance.check2=true;
 					GameObject.Find("Arrow4").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 					Destroy(GameObject.Find("stain2").GetComponent<BoxCollider>());	
-					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>();
+					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>().Play();
 				}
 			}
 		}
@@ -219,7 +219,7 @@ public class s2_col : MonoBehaviour {
 					GameManager.Instance.check3=true;
 					GameObject.Find("Arrow5").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 					Destroy(GameObject.Find("stain3").GetComponent<BoxCollider>());	
-					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>();
+					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>().Play();
 				}
 			}
 			if(other.tag=="try4")
@@ -234,7 +234,7 @@ public class s2_col : MonoBehaviour {
 					GameManager.Instance.check4=true;
 					GameObject.Find("Arrow6").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 					Destroy(GameObject.Find("stain4").GetComponent<BoxCollider>());	
-					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>();
+					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>().Play();
 				}
 			}
 		}
@@ -252,7 +252,7 @@ public class s2_col : MonoBehaviour {
 					GameManager.Instance.check5=true;
 					GameObject.Find("Arrow7").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 					Destroy(GameObject.Find("stain5").GetComponent<BoxCollider>());	
-					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>();
+					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>().Play();
 				}
 			}
 			if(other.tag=="try6")
@@ -267,7 +267,7 @@ public class s2_col : MonoBehaviour {
 					GameManager.Instance.check6=true;
 					GameObject.Find("Arrow8").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 					Destroy(GameObject.Find("stain6").GetComponent<BoxCollider>());	
-					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>();
+					GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>().Play();
 				}
 			}		
 		}
@@ -283,7 +283,7 @@ public class s2_col : MonoBehaviour {
 			Destroy(GameObject.Find("dustbin").GetComponent<BoxCollider>());
 			Destroy(GameObject.Find("dustbin").GetComponent<s2_col>());			
 			GameObject.Find("s2_swimpool").GetComponent<s2_swimpool>().dustbin_out();
-			GameObject.Find("voice" + Random.Range(1, 6)).GetComponent<AudioSource>();
+			GameObject.Find("voice" + Random.Range(1, 6)).GetComponent<AudioSource>().Play();
 			// This reparenting happens after the count check, so the extra child cannot retrigger
 			// the check within this scene.
 			GameObject.Find("testchild").transform.parent = GameObject.Find("dustbin").transform;
@@ -297,7 +297,7 @@ public class s2_col : MonoBehaviour {
 			Destroy(GameObject.Find("sponge1").GetComponent<s2_drag>());
 			Destroy(GameObject.Find("sponge1").GetComponent<BoxCollider>());
 			Destroy(GameObject.Find("sponge1").GetComponent<s2_col>());
-			GameObject.Find("voice" + Random.Range(2, 6)).GetComponent<AudioSource>();
+			GameObject.Find("voice" + Random.Range(2, 6)).GetComponent<AudioSource>().Play();
 			GameObject.Find("s2_swimpool").GetComponent<s2_swimpool>().sponge1_out();
 			first_check=true;
 		}
@@ -307,7 +307,7 @@ public class s2_col : MonoBehaviour {
 			Destroy(GameObject.Find("sponge2").GetComponent<s2_drag>());
 			Destroy(GameObject.Find("sponge2").GetComponent<BoxCollider>());
 			Destroy(GameObject.Find("sponge2").GetComponent<s2_col>());
-			GameObject.Find("voice" + Random.Range(3, 6)).GetComponent<AudioSource>();
+			GameObject.Find("voice" + Random.Range(3, 6)).GetComponent<AudioSource>().Play();
 			GameObject.Find("s2_swimpool").GetComponent<s2_swimpool>().sponge2_out();
 			sec_check=true;
 		}
@@ -318,7 +318,7 @@ public class s2_col : MonoBehaviour {
 			Destroy(GameObject.Find("sponge3").GetComponent<s2_drag>());
 			Destroy(GameObject.Find("sponge3").GetComponent<BoxCollider>());
 			Destroy(GameObject.Find("sponge3").GetComponent<s2_col>());
-			GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>();
+			GameObject.Find("voice" + Random.Range(4, 6 )).GetComponent<AudioSource>().Play();
 			GameObject.Find("s2_swimpool").GetComponent<s2_swimpool>().sponge3_out();			 
 			third_check=true;
 		}
