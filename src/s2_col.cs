@@ -60,7 +60,7 @@ public class s2_col : MonoBehaviour {
 				// A local target of (0, -0.01) settles the item just inside the bin after the
 				// local position jump to (0, 1.18) above. The oncomplete message "childs" is sent
 				// to the bin object.
-				iTween.MoveTo(other.gameObject, iTween.Hash("x", (float)0, "y", -(float)0.01, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs", "oncompletetarget", gameObject));
+				iTween.MoveTo(other.gameObject, iTween.Hash("x", 0f, "y", -0.01f, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs", "oncompletetarget", gameObject));
 				GameObject.Find("Arrow2").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 				
 			}
@@ -83,7 +83,7 @@ public class s2_col : MonoBehaviour {
 			if(other.name=="crack1")
 			{
 			GameObject.Find("tile1").transform.localScale= new Vector3(1f,1f,1f);			
-			iTween.MoveTo(GameObject.Find("tile1"), iTween.Hash("x", -2.45, "y",(float)2.47, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs1", "oncompletetarget", gameObject));
+			iTween.MoveTo(GameObject.Find("tile1"), iTween.Hash("x", -2.45, "y",2.47f, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs1", "oncompletetarget", gameObject));
 			GameObject.Find("Arrow3").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 			// tiles_in is called for the first three tiles only. The tile4 branch does not call
 			// it.
@@ -108,7 +108,7 @@ public class s2_col : MonoBehaviour {
 			if(other.name=="crack2")
 			{
 			GameObject.Find("tile2").transform.localScale= new Vector3(1f,1f,1f);			
-			iTween.MoveTo(GameObject.Find("tile2"), iTween.Hash("x", (float)1.65, "y", (float)1.65, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs2", "oncompletetarget", gameObject));
+			iTween.MoveTo(GameObject.Find("tile2"), iTween.Hash("x", 1.65f, "y", 1.65f, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs2", "oncompletetarget", gameObject));
 			GameObject.Find("Arrow4").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 			GameObject.Find("s2_swimpool").GetComponent<s2_swimpool>().tiles_in();
 			GameObject.Find("crack3").GetComponent<BoxCollider>().enabled=true;
@@ -128,7 +128,7 @@ public class s2_col : MonoBehaviour {
 			if(other.name=="crack3")
 			{
 			GameObject.Find("tile3").transform.localScale= new Vector3(1f,1f,1f);			
-			iTween.MoveTo(GameObject.Find("tile3"), iTween.Hash("x", (float)-1.63, "y", (float)0.85, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs3", "oncompletetarget", gameObject));
+			iTween.MoveTo(GameObject.Find("tile3"), iTween.Hash("x", -1.63f, "y", 0.85f, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs3", "oncompletetarget", gameObject));
 			GameObject.Find("Arrow5").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 			GameObject.Find("s2_swimpool").GetComponent<s2_swimpool>().tiles_in();
 			GameObject.Find("crack4").GetComponent<BoxCollider>().enabled=true;
@@ -150,7 +150,7 @@ public class s2_col : MonoBehaviour {
 			if(other.name=="crack4")
 			{
 			GameObject.Find("tile4").transform.localScale= new Vector3(1f,1f,1f);			
-			iTween.MoveTo(GameObject.Find("tile4"), iTween.Hash("x", (float)0.02, "y", (float)2.48, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs4", "oncompletetarget", gameObject));
+			iTween.MoveTo(GameObject.Find("tile4"), iTween.Hash("x", 0.02f, "y", 2.48f, "islocal", true, "time", 1f, "easeType", iTween.EaseType.easeInOutCirc, "oncomplete", "childs4", "oncompletetarget", gameObject));
 			GameObject.Find("Arrow6").GetComponent<tk2dSprite>().color= new Color(1f, 1f, 1f, 0f);
 			}
 			
@@ -171,7 +171,7 @@ public class s2_col : MonoBehaviour {
 				// Each physics step the sponge stays in contact raises the stain's alpha by 0.007.
 				// Starting from 0, the stain reaches 1 after about 143 steps. The else branch then
 				// runs once, because the stain collider is destroyed and the contact ends.
-				if (GameObject.Find("stain1").GetComponent<tk2dSprite>().color.a<(float)1)
+				if (GameObject.Find("stain1").GetComponent<tk2dSprite>().color.a<1)
 				{
 					GameObject.Find("stain1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("stain1").GetComponent<tk2dSprite>().color.a + 0.007f);
 					// The drop fades 0.004 per step, slower than the stain rises, so it still has
@@ -189,7 +189,7 @@ public class s2_col : MonoBehaviour {
 			if(other.tag=="try2")
 				{
 				
-				if (GameObject.Find("stain2").GetComponent<tk2dSprite>().color.a<(float)1)
+				if (GameObject.Find("stain2").GetComponent<tk2dSprite>().color.a<1)
 				{
 					GameObject.Find("stain2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("stain2").GetComponent<tk2dSprite>().color.a + 0.007f);
 					GameObject.Find("drop").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("drop").GetComponent<tk2dSprite>().color.a -0.004f);
@@ -208,7 +208,7 @@ public class s2_col : MonoBehaviour {
 			if(other.tag=="try3")
 			{
 				
-				if (GameObject.Find("stain3").GetComponent<tk2dSprite>().color.a<(float)1)
+				if (GameObject.Find("stain3").GetComponent<tk2dSprite>().color.a<1)
 				{
 					// Sponge2 and sponge3 fade only the stain. The drop alpha is changed only by
 					// sponge1.
@@ -225,7 +225,7 @@ public class s2_col : MonoBehaviour {
 			if(other.tag=="try4")
 				{
 				
-				if (GameObject.Find("stain4").GetComponent<tk2dSprite>().color.a<(float)1)
+				if (GameObject.Find("stain4").GetComponent<tk2dSprite>().color.a<1)
 				{
 					GameObject.Find("stain4").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("stain4").GetComponent<tk2dSprite>().color.a + 0.007f);
 				}
@@ -243,7 +243,7 @@ public class s2_col : MonoBehaviour {
 			if(other.tag=="try5")
 			{
 				
-				if (GameObject.Find("stain5").GetComponent<tk2dSprite>().color.a<(float)1)
+				if (GameObject.Find("stain5").GetComponent<tk2dSprite>().color.a<1)
 				{
 					GameObject.Find("stain5").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("stain5").GetComponent<tk2dSprite>().color.a + 0.007f);
 				}
@@ -258,7 +258,7 @@ public class s2_col : MonoBehaviour {
 			if(other.tag=="try6")
 			{
 				
-				if (GameObject.Find("stain6").GetComponent<tk2dSprite>().color.a<(float)1)
+				if (GameObject.Find("stain6").GetComponent<tk2dSprite>().color.a<1)
 				{
 					GameObject.Find("stain6").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("stain6").GetComponent<tk2dSprite>().color.a + 0.007f);
 				}
