@@ -153,7 +153,7 @@ public class s2_swimpool : MonoBehaviour
 	/// </summary>
 	public void rotate1()
 	{
-		iTween.RotateTo (GameObject.Find ("tool1"), iTween.Hash ("z", 113.000f, "islocal", true, 
+		iTween.RotateTo (GameObject.Find ("tool1"), iTween.Hash ("z", 113f, "islocal", true, 
 		                                                        "time", 1f, "easetype", iTween.EaseType.moveConstant, "oncomplete", "drop_down", "oncompletetarget", gameObject));
 	}
 
@@ -214,7 +214,7 @@ public class s2_swimpool : MonoBehaviour
 
 	public void rotate2()
 	{
-		iTween.RotateTo (GameObject.Find ("tool2"), iTween.Hash ("z", 64.000f, "islocal", true, 
+		iTween.RotateTo (GameObject.Find ("tool2"), iTween.Hash ("z", 64f, "islocal", true, 
 		                                                        "time", 1f, "easetype", iTween.EaseType.moveConstant, "oncomplete", "spray_it", "oncompletetarget", gameObject));
 	}
 
@@ -271,7 +271,7 @@ public class s2_swimpool : MonoBehaviour
 
 	public void rotate3()
 	{
-		iTween.RotateTo (GameObject.Find ("tool3"), iTween.Hash ("z", 64.000f, "islocal", true, 
+		iTween.RotateTo (GameObject.Find ("tool3"), iTween.Hash ("z", 64f, "islocal", true, 
 		                                                        "time", 1f, "easetype", iTween.EaseType.moveConstant, "oncomplete", "spray_it2", "oncompletetarget", gameObject));
 	}
 
