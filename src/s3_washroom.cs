@@ -259,7 +259,7 @@ public class s3_washroom : MonoBehaviour
 	void tool1_out()
 	{
 		// The tilt from rotate1 is undone before tool1 slides off screen.
-		UnityEngine.GameObject.Find("tool1").transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+		GameObject.Find("tool1").transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
 
 		iTween.MoveTo(GameObject.Find("tool1"),iTween.Hash("x",6f , "y",-1.88f , "islocal", true , "time", 0.8f,"easetype",iTween.EaseType.easeOutBack , "oncomplete","drag_sponge1", "oncompletetarget" , gameObject));
 	}
