@@ -136,12 +136,12 @@ public class s3_drag : MonoBehaviour
 
     void OnMouseDrag()
     {
-        Vector3 point3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 screenPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 
-        Vector3 point = Camera.main.ScreenToWorldPoint(point3) + offset;
+        Vector3 newPosition = Camera.main.ScreenToWorldPoint(screenPosition) + offset;
         // z is forced to 0 so the dragged sprite stays on the scene plane whatever depth the
         // conversion returns.
-        this.gameObject.transform.position = new Vector3(point.x, point.y, 0);
+        this.gameObject.transform.position = new Vector3(newPosition.x, newPosition.y, 0);
 
         // Drop zone is a world-space box with exclusive bounds: x in (-4.7, -1.81), y in (-3.36,
         // -1.31). Only tool1, tool3 and the shower have zones here. Other items just move and
